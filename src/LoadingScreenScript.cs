@@ -79,10 +79,9 @@ public class LoadingScreenScript : MonoBehaviour
         if (load && !loadStarted)
         {
             loadStarted = true;
+            startTimer = true;
             loadingText.SetActive(true);
         }
-        // startTimer is never set here, so this countdown to loading the next level only runs if
-        // it is set elsewhere.
         if (startTimer)
         {
             timer += Time.deltaTime;

@@ -306,6 +306,8 @@ public class Pause : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(0.61f * Screen.width, 0.4f * Screen.height, 0.15f * Screen.width, 0.1f * Screen.height),string.Empty,gameplayskin.customStyles[4]))
 			{
+				AudioListener.pause = false;
+				Time.timeScale = 1;
 				Application.LoadLevel(1);
 				isstoped = false;
 				loading = true;

@@ -102,7 +102,8 @@ public class Riddles : MonoBehaviour {
 			color = color5 +""+ Randomstr;
 			ans = "YELLOW";
 			for(int i = 0; i < 10; i++){
-				int element = Random.Range (i,color.Length);
+				int element = Random.Range (0,color.Length);
+				display += color[element];
 			}
 		
 			break;
