@@ -83,8 +83,8 @@ public class RuleTests
     {
         string output = Play.Gunship("2", Play.Briefed + "key Escape\nframe\ninspect GUIMan\nkey Escape\nframe\ninspect GUIMan\n"
             + string.Concat(Enumerable.Repeat("collide Gunship Fire\n", 5)) + "frame\nkey Escape\nframe\ninspect GUIMan\nwait 1\ninspect GUIMan\nkey Escape\nframe\ninspect GUIMan");
-        Assert.Equal(1, Regex.Matches(output, "\npaused\n").Count);
-        Assert.Equal(1, Regex.Matches(output, "\nUnpaused\n").Count);
+        Assert.Single(Regex.Matches(output, "\npaused\n"));
+        Assert.Single(Regex.Matches(output, "\nUnpaused\n"));
         string failed = Play.After(output, "collide Gunship Fire");
         Assert.Equal(3, Regex.Matches(failed, "p=True").Count);
         Assert.True(Play.Number(Play.Last(output, "timeT")) < Play.Number(Play.First(failed, "timeT")));

@@ -1,7 +1,5 @@
 // Stand-in for the game engine's input, time and screen. The engine is the host and is not rebuilt:
 // this plain replacement reads what the host program sets for each frame (see Engine).
-using System.Linq;
-
 namespace UnityEngine
 {
     public enum KeyCode

@@ -38,7 +38,7 @@ namespace UnityEngine
             {
                 if (!(component is Transform))
                 {
-                    copy.Attach(component.CloneFor(copy));
+                    copy.Attach(component.Clone());
                 }
             }
             Engine.Add(copy);
@@ -180,7 +180,7 @@ namespace UnityEngine
             get { return true; }
         }
 
-        internal Component CloneFor(GameObject owner)
+        internal Component Clone()
         {
             Component copy = (Component)MemberwiseClone();
             copy.awake = false;
