@@ -182,7 +182,7 @@ namespace UnityEngine
             float delta = (b - a) % 360;
             if (delta < 0) delta += 360;
             if (delta > 180) delta -= 360;
-            return a + delta * Math.Max(0, Math.Min(1, t));
+            return Lerp(a, a + delta, t);
         }
 
         public static float Abs(float f)
