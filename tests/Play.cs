@@ -72,7 +72,7 @@ static class Play
     public static float[] Position(string output, string name)
     {
         Match m = Regex.Match(output, "  " + Regex.Escape(name) + ": .*position \\(([^)]*)\\), rotation \\(([^)]*)\\)");
-        return (m.Groups[1].Value + ", " + m.Groups[2].Value).Split(", ").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+        return (m.Groups[1].Value + ", " + m.Groups[2].Value).Split(", ").Select(Number).ToArray();
     }
 
     /// <summary>The transcript after the last echo of the command.</summary>
