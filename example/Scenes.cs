@@ -58,7 +58,7 @@ public static class Scenes
         }
         else if (index <= 8)
         {
-            Mission();
+            Mission(index);
         }
         else if (index == 9)
         {
@@ -93,18 +93,22 @@ public static class Scenes
     }
 
     /// <summary>
-    /// One layout for build indexes 2 to 8: the gunship on its base faces the pad 60 units ahead;
-    /// the squad slides down beside the pad, runs to the bomb 6 units away and back; the sea lies
-    /// far beyond.
+    /// Build indexes 2 to 8: the gunship on its base faces the pad 60 units ahead; the squad slides
+    /// down beside the pad, runs to the bomb 6 units away and back; the sea lies far beyond. Where
+    /// the gunship parks on the pad, the squad slides 6 down and the Helipad stands beside the rope,
+    /// so backtoHeli hides the returning squad; where it deploys from the hover (3, 5, 8), the squad
+    /// slides 15 down and the Helipad stands on the base, so each member climbs back up the rope.
     /// </summary>
-    static void Mission()
+    static void Mission(int index)
     {
+        bool hover = index == 3 || index == 5 || index == 8;
+        float top = hover ? 15 : 6;
         GameObject guiMan = Obj("GUIMan", tag: "GUIMan");
         GameObject gunship = Obj("Gunship", 0, 1, 0, "Player");
         GameObject camera = Obj("MainCamera", 0, 7, -20);
         GameObject pad = Solid("Pad", 0, 60, "BombPlace", 12);
         Solid("Base", 0, 0, "Untagged", 12);
-        GameObject helipad = Obj("Helipad", 0, 3, 60);
+        GameObject helipad = Obj("Helipad", 0, 3, hover ? 0 : 60);
         GameObject water = Solid("Water", 0, 200, "water", 0);
         Obj("WaterSplash", 0, 0, 200, "WaterSplash");
         Solid("Barrier", 30, 30, "Barrier", 0);
@@ -116,7 +120,7 @@ public static class Scenes
         GameObject[] squad = new GameObject[2];
         for (int i = 0; i < squad.Length; i++)
         {
-            squad[i] = Obj("Squad" + (i + 1), 2 * i, 6, 60, active: false);
+            squad[i] = Obj("Squad" + (i + 1), 2 * i, top, 60, active: false);
             Add<Animator>(squad[i]);
             Add<Animation>(squad[i]);
             Add<AudioSource>(squad[i]);
@@ -124,7 +128,7 @@ public static class Scenes
             climb.ragdol = ragdoll;
             climb.Blast = blast;
             climb.down = Obj("RopeEnd" + (i + 1), 2 * i, 0, 62).transform;
-            climb.UP1 = Obj("RopeTop" + (i + 1), 2 * i, 6, 60).transform;
+            climb.UP1 = Obj("RopeTop" + (i + 1), 2 * i, top, 60).transform;
             climb.bomb = bomb.transform;
             climb.Bomb = bomb;
             climb.Gunship = gunship;

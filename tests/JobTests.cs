@@ -81,6 +81,18 @@ public class JobTests
         string returned = Play.After(output, "key Space");
         Assert.Contains("SmoothFollowBB (enabled)", returned);
         Assert.Contains("HeliControlsScript (enabled)", returned);
+
+        string hover = Play.Gunship("3", Play.Takeoff + Play.Climb + "axis Vertical 1\nwait 10\naxis Vertical 0\nwait 9.3\ninspect Squad1\nwait 0.3\ninspect Squad1\n"
+            + "wait 0.5\ninspect Squad1\ninspect MainCamera\ninspect Gunship\nshow");
+        string climbing = Play.After(hover, "wait 0.3");
+        Assert.Equal("True", Play.Last(climbing, "Up"));
+        float low = Play.Position(Play.After(hover, "wait 9.3"), "Squad1")[1];
+        Assert.True(low > 0 && Play.Position(climbing, "Squad1")[1] > low);
+        string handed = Play.After(hover, "wait 0.5");
+        Assert.Contains("Squad1: inactive", handed);
+        Assert.Contains("policecam (disabled)", handed);
+        Assert.Contains("HeliControlsScript (enabled)", handed);
+        Assert.Contains("Dispose the bomb outside of the city", handed);
     }
 
     [Fact]
