@@ -31,6 +31,7 @@ public class BombCollision : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        TimeClock = TimerClass.timeT;
         if (TimeClock <= 1.0f)
         {
             // Shared with OnCollisionEnter: whichever fires first, smoke or impact, blocks the

@@ -42,7 +42,7 @@ public class Bombdisposal : MonoBehaviour
 
         // randomTex in 0.1 to 0.5 of screen width keeps the 0.2-wide button inside the background;
         // at width 1000, x lands 100 to 500, right edge at most 700.
-        if (GUI.Button(new Rect(Screen.width * randomTex, Screen.width * 0.4f, Screen.width * 0.2f, Screen.height * 0.2f), yellowwire))
+        if (GUI.Button(new Rect(Screen.width * randomTex, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.2f), yellowwire))
         {
             isnext = false;
             istouched = true;

@@ -226,8 +226,8 @@ public class HeliControlsScript : MonoBehaviour
                 {
                     halos.SetActive(false);
                     lightMat.color = new Color(0.53f, 0.53f, 0.53f, 0.53f);
-                    haloTime = 0;
                 }
+                haloTime = 0;
             }
         }
         else
@@ -367,28 +367,28 @@ public class HeliControlsScript : MonoBehaviour
                 }
             }
 
-            if (touch.phase == TouchPhase.Ended && !Pause.p)
+            if (touch.phase == TouchPhase.Ended)
             {
-                if (RectForward.Contains(invertTouchY) && forwardFID == touch.fingerId)
+                if (forwardFID == touch.fingerId)
                 {
                     forwardFID = -1;
                     RectForward = RectForwardN;
                 }
-                if (RectBack.Contains(invertTouchY) && backFID == touch.fingerId)
+                if (backFID == touch.fingerId)
                 {
                     backFID = -1;
                     RectBack = RectBackN;
                 }
             }
 
-            if (touch.phase == TouchPhase.Canceled && !Pause.p)
+            if (touch.phase == TouchPhase.Canceled)
             {
-                if (RectForward.Contains(invertTouchY) && forwardFID == touch.fingerId)
+                if (forwardFID == touch.fingerId)
                 {
                     forwardFID = -1;
                     RectForward = RectForwardN;
                 }
-                if (RectBack.Contains(invertTouchY) && backFID == touch.fingerId)
+                if (backFID == touch.fingerId)
                 {
                     backFID = -1;
                     RectBack = RectBackN;
@@ -456,7 +456,7 @@ public class HeliControlsScript : MonoBehaviour
             else
             {
                 float speed = -input.y;
-                currentSpeed = Mathf.Lerp(currentSpeed, reverseSpeedMax * speed, Time.deltaTime);
+                currentSpeed = Mathf.Lerp(currentSpeed, input.y > 0 ? speedmax * input.y : reverseSpeedMax * speed, Time.deltaTime);
                 transform.Translate(Vector3.forward * Time.deltaTime * currentSpeed);
             }
             if (input.x != 0)
@@ -476,6 +476,7 @@ public class HeliControlsScript : MonoBehaviour
     void OnCollisionEnter(Collision col)
     {
         bool collisionCheck = true;
+        bool padDamaged = false;
         if (col.gameObject.tag == "Barrier")
         {
             bound = true;
@@ -512,6 +513,7 @@ public class HeliControlsScript : MonoBehaviour
                 {
                     gameObject.GetComponent<DamageManager>().ApplyDamage(300, col.gameObject);
                     collisionCheck = true;
+                    padDamaged = true;
                 }
             }
             if (!collisionCheck && currentHeightSpd == 0 && currentSpeed == 0 && !start)
@@ -524,7 +526,8 @@ public class HeliControlsScript : MonoBehaviour
             print("Print Police");
         }
         // Every tag except Fire and Barrier, including pads, goes through the general landing
-        // check with a tighter -4 descent limit.
+        // check with a tighter -4 descent limit; a pad hit already charged above is not charged
+        // again.
         if (col.collider.tag != "Fire" && col.collider.tag != "Barrier")
         {
             for (int i = 0; i < col.contacts.Length; i++)
@@ -544,7 +547,10 @@ public class HeliControlsScript : MonoBehaviour
             }
             else if (currentSpeed > 3.0f || currentSpeed < -3.0f || currentHeightSpd < -4.0f)
             {
-                gameObject.GetComponent<DamageManager>().ApplyDamage(300, col.gameObject);
+                if (!padDamaged)
+                {
+                    gameObject.GetComponent<DamageManager>().ApplyDamage(300, col.gameObject);
+                }
                 collisionCheck = true;
             }
         }

@@ -160,6 +160,7 @@ public class MainMenu : MonoBehaviour {
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.app");
 				// Storing 8 here is what stops Start from opening the prompt on later launches.
 				PlayerPrefs.SetInt ("Rated", 8);
+				RateUS = false;
 			}
 			if (GUI.Button(new Rect(Screen.width*0.52f, Screen.height*0.55f, Screen.width*0.225f, Screen.height*0.12f), string.Empty, skin.customStyles[12]))
             {
@@ -234,7 +235,6 @@ public class MainMenu : MonoBehaviour {
                 {
                     if (PlayerPrefs.GetInt("Sound") == 1)
 				{GetComponent<AudioSource>().PlayOneShot(click,0.7f);}
-					PlayerPrefs.SetInt("Sound", 1);
 					isplay=false;
 					loading=true;
 					Application.LoadLevel (4);

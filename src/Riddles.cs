@@ -128,7 +128,7 @@ public class Riddles : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		if(GUI.Button(new Rect(Screen.width*0.3f,Screen.width*0.4f,Screen.width*0.2f,Screen.height*0.2f),yellowwire))
+		if(GUI.Button(new Rect(Screen.width*0.3f,Screen.height*0.4f,Screen.width*0.2f,Screen.height*0.2f),yellowwire))
 		{
 			// Invoke finds the method by name after 0.2 s, so renaming choosecolor breaks this
 			// without a compile error; every click queues another call.

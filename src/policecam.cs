@@ -54,7 +54,7 @@ public class policecam : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.C)){
 			camPos++;
 		}
-		if(camPos>=1){camPos=0;}
+		if(camPos>=3){camPos=0;}
 		if(camPos==0){ht=1f;dist=6;angle=5;}
 		if(camPos==1){ht=4;dist=10;angle=0;}
 		if(camPos==2){ht=10;dist=0.50f;angle=0;}

@@ -38,6 +38,7 @@ public class JobTests
         Assert.True(climbed[1] > 3);
         Assert.True(Math.Abs(moved[0] - climbed[0]) + Math.Abs(moved[2] - climbed[2]) > 5);
         Assert.True(moved[4] > 10);
+        Assert.True(Play.Number(Play.First(Play.After(output, "wait 3"), "currentSpeed")) > 20);
         float[] camera = Play.Position(Play.After(output, "inspect MainCamera"), "MainCamera");
         Assert.Equal(moved[1] + 6, camera[1], 1);
         Assert.Equal(moved[4], camera[4], 1);
@@ -56,7 +57,7 @@ public class JobTests
         Assert.Contains("SmoothFollowBB (disabled)", parked);
         Assert.Contains("Illumination: inactive", parked);
 
-        string near = Play.Gunship("3", Play.Takeoff + Play.Climb + "inspect Squad1\naxis Vertical 1\nwait 10\ninspect Squad1\ninspect Gunship");
+        string near = Play.Gunship("3", Play.Takeoff + Play.Climb + "inspect Squad1\n" + Play.Slow + "wait 10\ninspect Squad1\ninspect Gunship");
         Assert.Contains("Squad1: inactive", near);
         Assert.Contains("Squad1: active", Play.After(near, "wait 10"));
         Assert.Contains("HeliControlsScript (disabled)", Play.After(near, "wait 10"));
@@ -82,7 +83,7 @@ public class JobTests
         Assert.Contains("SmoothFollowBB (enabled)", returned);
         Assert.Contains("HeliControlsScript (enabled)", returned);
 
-        string hover = Play.Gunship("3", Play.Takeoff + Play.Climb + "axis Vertical 1\nwait 10\naxis Vertical 0\nwait 9.3\ninspect Squad1\nwait 0.3\ninspect Squad1\n"
+        string hover = Play.Gunship("3", Play.Takeoff + Play.Climb + Play.Slow + "wait 10\naxis Vertical 0\nwait 9.3\ninspect Squad1\nwait 0.3\ninspect Squad1\n"
             + "wait 0.5\ninspect Squad1\ninspect MainCamera\ninspect Gunship\nshow");
         string climbing = Play.After(hover, "wait 0.3");
         Assert.Equal("True", Play.Last(climbing, "Up"));
@@ -156,6 +157,8 @@ public class JobTests
         Host.Run("gunship", "wires", PressWire(output), output);
         string[] shows = Regex.Matches(output.ToString(), "Button \\((.*)\\) yellowwire").Select(m => m.Groups[1].Value).ToArray();
         Assert.NotEqual(shows[0], shows[1]);
+        float[] wire = shows[0].Split(", ").Select(Play.Number).ToArray();
+        Assert.True(wire[1] + wire[3] <= 648);
         Assert.Contains("no object named Player", output.ToString());
     }
 
@@ -174,7 +177,7 @@ public class JobTests
     [Fact]
     public void RiddlePrintsTheColourAndTenLettersDrawnFromIt()
     {
-        string output = Play.Gunship("riddle", "frame\nclick 500 580\nframe\nwait 0.3");
+        string output = Play.Gunship("riddle", "frame\nclick 500 350\nframe\nwait 0.3");
         string letters = Regex.Match(output, "\nYELLOW\n([A-Z]*)\n").Groups[1].Value;
         Assert.Equal(10, letters.Length);
         Assert.All(letters, c => Assert.Contains(c, "YELLOWPGDX"));

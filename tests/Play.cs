@@ -21,6 +21,8 @@ static class Play
     /// <summary>The squad is back and the sea briefing dismissed.</summary>
     public const string Aboard = Landed + "wait 12\nkey Space\nframe\n";
     public const string Drop = "click 1100 470\nframe\nwait 1\n";
+    /// <summary>Forward on the keys at a sixth of full speed, 5.</summary>
+    public const string Slow = "axis Vertical 0.1667\n";
 
     public static string Gunship(string scene, string commands, params string[] prefs)
     {

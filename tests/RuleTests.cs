@@ -27,11 +27,11 @@ public class RuleTests
     [Fact]
     public void LandingSpeedLimitsAndHitsCostDamage()
     {
-        // At 5 or so on the keys: a hard pad landing costs 300 twice and does not park; terrain below 15 costs 300.
-        string keys = Play.Gunship("2", Play.Takeoff + Play.Climb + "axis Vertical 1\nwait 3\ncollide Gunship Pad\ninspect Gunship\ncollide Gunship Terrain\ninspect Gunship");
+        // At 5 or so on the keys: a hard pad landing costs 300 once and does not park; terrain below 15 costs 300.
+        string keys = Play.Gunship("2", Play.Takeoff + Play.Climb + Play.Slow + "wait 3\ncollide Gunship Pad\ninspect Gunship\ncollide Gunship Terrain\ninspect Gunship");
         Assert.Equal("False", Play.First(Play.After(keys, "collide Gunship Pad"), "isreached"));
-        Assert.Equal("400", Play.First(Play.After(keys, "collide Gunship Pad"), "health"));
-        Assert.Equal("100", Play.Last(keys, "health"));
+        Assert.Equal("700", Play.First(Play.After(keys, "collide Gunship Pad"), "health"));
+        Assert.Equal("400", Play.Last(keys, "health"));
         Assert.Contains("sound CarCrash", keys);
 
         // At rest: fire costs 200; a barrier shows the blockage warning until the contact ends.
@@ -66,6 +66,9 @@ public class RuleTests
         Assert.Contains("Ragdoll(Clone): active", output);
         Assert.Contains("custom11", Play.After(output, "show"));
         Assert.Contains("Death = 1", output);
+
+        // A bomb dropped before the end gives smoke when the countdown runs out.
+        Assert.Contains("Smoke(Clone): active", Play.Gunship("2", Play.Aboard + Play.Drop + "wait 110\ninspect Smoke(Clone)"));
     }
 
     [Fact]
