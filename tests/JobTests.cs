@@ -167,7 +167,7 @@ public class JobTests
         yield return "frame";
         yield return "show";
         string[] rect = Regex.Match(output.ToString(), "Button \\((.*)\\) yellowwire").Groups[1].Value.Split(", ");
-        yield return "click " + (float.Parse(rect[0]) + 10) + " " + (float.Parse(rect[1]) + 10);
+        yield return "click " + (Play.Number(rect[0]) + 10) + " " + (Play.Number(rect[1]) + 10);
         yield return "frame";
         yield return "wait 0.2";
         yield return "show";
