@@ -17,8 +17,8 @@ public class PoliceDeath : MonoBehaviour {
 		// PlayerPrefs keep "Death" across scenes and sessions, so a stored 1 triggers this on the
 		// first Update.
 		if (PlayerPrefs.GetInt ("Death") == 1 && !isdead) {
-			GameObject body = (GameObject) Instantiate (ragdol,gameObject.transform.position,gameObject.transform.rotation);
-			GameObject boom = (GameObject) Instantiate (Blast,Bomb.transform.position,Bomb.transform.rotation);
+			Instantiate (ragdol,gameObject.transform.position,gameObject.transform.rotation);
+			Instantiate (Blast,Bomb.transform.position,Bomb.transform.rotation);
 			deathcam.SetActive (true);
 			Destroy (gameObject);
 			isdead = true;
