@@ -170,7 +170,7 @@ public class HeliControlsScript : MonoBehaviour
         if (start)
         {
             rigidbody.velocity = new Vector3(0, 0, 0);
-            if (rigidbody.constraints != 0)
+            if (rigidbody.constraints != RigidbodyConstraints.None)
             {
                 rigidbody.useGravity = false;
                 rigidbody.constraints = RigidbodyConstraints.None;
@@ -241,7 +241,7 @@ public class HeliControlsScript : MonoBehaviour
             // down toward -0.2 so it reaches zero and is clamped there.
             transform.position = fixedPosition;
             rigidbody.velocity = new Vector3(0, 0, 0);
-            if (rigidbody.constraints == 0)
+            if (rigidbody.constraints == RigidbodyConstraints.None)
             {
                 rigidbody.constraints = RigidbodyConstraints.FreezePosition;
             }
@@ -399,13 +399,11 @@ public class HeliControlsScript : MonoBehaviour
         // minus 0.1.
         if (forwardFID == -1 && backFID == -1)
         {
-            bool flag = true;
             if (currentHeightSpd >= -0.1f && currentHeightSpd <= 0.1f)
             {
                 currentHeightSpd = 0;
-                flag = false;
             }
-            if (flag)
+            else
             {
                 currentHeightSpd = Mathf.Lerp(currentHeightSpd, 0, Time.deltaTime);
             }
@@ -455,8 +453,7 @@ public class HeliControlsScript : MonoBehaviour
             }
             else
             {
-                float speed = -input.y;
-                currentSpeed = Mathf.Lerp(currentSpeed, input.y > 0 ? speedmax * input.y : reverseSpeedMax * speed, Time.deltaTime);
+                currentSpeed = Mathf.Lerp(currentSpeed, input.y > 0 ? speedmax * input.y : reverseSpeedMax * -input.y, Time.deltaTime);
                 transform.Translate(Vector3.forward * Time.deltaTime * currentSpeed);
             }
             if (input.x != 0)
