@@ -9,8 +9,8 @@ public class RotateCar : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-				// Fixed step per frame, so speed depends on frame rate: about 0.1 degree per
+				// Fixed step per frame, so speed depends on frame rate: 0.1 degree per
 				// frame, roughly 6 degrees per second at 60 fps.
-				transform.Rotate (0.0f,0.099999994f, 0.0f);
+				transform.Rotate (0.0f,0.1f, 0.0f);
 	}
 }
